@@ -109,14 +109,17 @@ public class MainMenuSceneScript : MonoBehaviour
 
 				PlayerPrefs.SetInt("ads", 1);
 				PlayerPrefs.Save();
-				// The same object is looked up twice; the click handler only plays a sound and
-				// does not load a scene.
+				// The same object is looked up twice.
 				GameObject.Find("PlayButton").GetComponent<Button>().TouchDown_Click_Event += Play_ButtonClick;
 				PlayButton = GameObject.Find("PlayButton");
 				FeedbackButton = GameObject.Find("FeedbackButton");
 				MoreButton = GameObject.Find("MoreButton");
 				TopappsButton = GameObject.Find("TopappsButton");
 				leaderboard = GameObject.Find("LeaderBoard");
+				FeedbackButton.GetComponent<Button>().TouchDown_Click_Event += Feedback_ButtonClick;
+				MoreButton.GetComponent<Button>().TouchDown_Click_Event += More_ButtonClick;
+				TopappsButton.GetComponent<Button>().TouchDown_Click_Event += Topapps_ButtonClick;
+				leaderboard.GetComponent<Button>().TouchDown_Click_Event += button_Leaderboard;
 				iTween.FadeTo(
 						PlayButton,
 						iTween.Hash(new object[]
@@ -144,6 +147,7 @@ public class MainMenuSceneScript : MonoBehaviour
 		{
 				print("check click");
 				audio.PlayOneShot(sound_touch);
+				Application.LoadLevel(1);
 		}
 
 		private void Feedback_ButtonClick()

@@ -104,6 +104,10 @@ public class MainMenuSceneScript1 : MonoBehaviour
 				MoreButton = GameObject.Find("MoreButton");
 				TopappsButton = GameObject.Find("TopappsButton");
 				leaderboard = GameObject.Find("LeaderBoard");
+				FeedbackButton.GetComponent<Button>().TouchDown_Click_Event += Feedback_ButtonClick;
+				MoreButton.GetComponent<Button>().TouchDown_Click_Event += More_ButtonClick;
+				TopappsButton.GetComponent<Button>().TouchDown_Click_Event += Topapps_ButtonClick;
+				leaderboard.GetComponent<Button>().TouchDown_Click_Event += button_Leaderboard;
 				iTween.FadeTo(
 						PlayButton,
 						iTween.Hash(new object[]
@@ -142,7 +146,7 @@ public class MainMenuSceneScript1 : MonoBehaviour
 		}
 
 		/// <summary>
-		/// Unlike the other menu, this Play handler goes to scene 1, the level select.
+		/// As in the other menu, this Play handler goes to scene 1, the level select.
 		/// </summary>
 		private void Play_ButtonClick()
 		{
