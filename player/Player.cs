@@ -15,8 +15,20 @@ public static class Player
 	{
 		Start(args.Length > 0 ? args[0] : "MainMenuSceneScript");
 		string line;
-		while ((line = Console.ReadLine()) != null && Run(line))
+		while ((line = Console.ReadLine()) != null)
 		{
+			try
+			{
+				if (!Run(line))
+				{
+					break;
+				}
+			}
+			catch (Exception e)
+			{
+				// As the Unity player does, an error is logged and the game goes on.
+				Console.WriteLine(e.GetBaseException().Message);
+			}
 		}
 		Engine.Quit();
 	}
