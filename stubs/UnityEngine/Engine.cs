@@ -31,14 +31,12 @@ namespace UnityEngine
 			scenes[level]();
 		}
 
-		internal static List<Collider> Colliders()
+		/// <summary>
+		/// The components of this type on objects active in the hierarchy, in scene order.
+		/// </summary>
+		internal static List<T> Active<T>() where T : Component
 		{
-			return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Collider>()).ToList();
-		}
-
-		private static List<MonoBehaviour> Behaviours()
-		{
-			return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
+			return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<T>()).ToList();
 		}
 
 		private static void Call(MonoBehaviour behaviour, string name, params object[] args)
@@ -56,16 +54,16 @@ namespace UnityEngine
 		/// </summary>
 		public static void Frame()
 		{
-			foreach (MonoBehaviour behaviour in Behaviours().Where(started.Add))
+			foreach (MonoBehaviour behaviour in Active<MonoBehaviour>().Where(started.Add))
 			{
 				Call(behaviour, "Start");
 			}
-			foreach (MonoBehaviour behaviour in Behaviours().Where(started.Contains))
+			foreach (MonoBehaviour behaviour in Active<MonoBehaviour>().Where(started.Contains))
 			{
 				Call(behaviour, "Update");
 			}
 			GUI.buttons.Clear();
-			foreach (MonoBehaviour behaviour in Behaviours().Where(started.Contains))
+			foreach (MonoBehaviour behaviour in Active<MonoBehaviour>().Where(started.Contains))
 			{
 				Call(behaviour, "OnGUI");
 			}
@@ -89,7 +87,7 @@ namespace UnityEngine
 		/// </summary>
 		private static void CheckTriggers()
 		{
-			List<Collider> colliders = Colliders();
+			List<Collider> colliders = Active<Collider>();
 			HashSet<Tuple<Collider, Collider>> now = new HashSet<Tuple<Collider, Collider>>();
 			for (int i = 0; i < colliders.Count; i++)
 			{
@@ -98,8 +96,8 @@ namespace UnityEngine
 					Collider a = colliders[i], b = colliders[j];
 					if ((a.isTrigger || b.isTrigger) && a.Overlaps(b) && now.Add(Tuple.Create(a, b)) && !touching.Contains(Tuple.Create(a, b)))
 					{
-						a.gameObject.components.OfType<MonoBehaviour>().ToList().ForEach(s => Call(s, "OnTriggerEnter", b));
-						b.gameObject.components.OfType<MonoBehaviour>().ToList().ForEach(s => Call(s, "OnTriggerEnter", a));
+						a.gameObject.GetComponents<MonoBehaviour>().ToList().ForEach(s => Call(s, "OnTriggerEnter", b));
+						b.gameObject.GetComponents<MonoBehaviour>().ToList().ForEach(s => Call(s, "OnTriggerEnter", a));
 					}
 				}
 			}
@@ -130,7 +128,7 @@ namespace UnityEngine
 		/// </summary>
 		public static void Quit()
 		{
-			foreach (MonoBehaviour behaviour in Behaviours())
+			foreach (MonoBehaviour behaviour in Active<MonoBehaviour>())
 			{
 				Call(behaviour, "OnApplicationQuit");
 			}

@@ -98,7 +98,7 @@ namespace UnityEngine
 		{
 			object result = null;
 			bool received = false;
-			foreach (MonoBehaviour behaviour in components.OfType<MonoBehaviour>().ToList())
+			foreach (MonoBehaviour behaviour in GetComponents<MonoBehaviour>())
 			{
 				MethodInfo method = behaviour.GetType().GetMethod(methodName, Engine.Methods);
 				if (method == null)

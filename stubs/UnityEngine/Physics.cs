@@ -77,7 +77,7 @@ namespace UnityEngine
 		{
 			hitInfo = new RaycastHit();
 			direction = direction.normalized;
-			foreach (Collider collider in Engine.Colliders().Where(c => !c.isTrigger && !c.Contains(origin)))
+			foreach (Collider collider in Engine.Active<Collider>().Where(c => !c.isTrigger && !c.Contains(origin)))
 			{
 				float distance = collider.Enter(origin, direction);
 				if (distance >= 0f && distance <= maxDistance)
