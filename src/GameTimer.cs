@@ -20,7 +20,7 @@ public class GameTimer : MonoBehaviour
     private float offsetx;
     private Rect timebar_rect;
 
-    public GameTimer()
+    private void Awake()
     {
         texture_gameplay_timebar_clock = (Texture2D) Resources.Load("GamePlay/timebar_clock", typeof(Texture2D));
         texture_gameplay_timebar = (Texture2D) Resources.Load("GamePlay/timebar", typeof(Texture2D));
@@ -166,11 +166,11 @@ public class GameTimer : MonoBehaviour
 
     /// <summary>
     /// Returns true once each time another timeDelay seconds have passed since the last true, and
-    /// never while paused.
+    /// never while paused or stopped.
     /// </summary>
     public bool Toggle()
     {
-        if (!isPaused)
+        if (!isPaused && isStarted)
         {
             seconds = Time.timeSinceLevelLoad - start - paused_seconds;
             if (seconds - startTime >= (double) timeDelay)

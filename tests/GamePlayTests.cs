@@ -47,7 +47,7 @@ public class GamePlayTests : PlayerTest
 	}
 
 	[Fact]
-	public void IncrementAndDecrementMoveTimeAndResetPastTheirBounds()
+	public void IncrementAndDecrementMoveTimeAndResetPastTheirBoundsWhichStopsTheRound()
 	{
 		GameTimer timer = GamePlay(60f);
 		Run("wait 3");
@@ -58,6 +58,7 @@ public class GamePlayTests : PlayerTest
 		Assert.Equal(new[] {"0"}, Run("call GamePlay Increment 5", "call GamePlay GetElapsedTime"));
 		Run("wait 1");
 		Assert.Equal(100f, BarWidth(timer));
+		Assert.DoesNotContain("Game over: 2", Run("wait 60"));
 	}
 
 	[Fact]

@@ -39,7 +39,7 @@ namespace UnityEngine
 			return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.GetComponents<T>()).ToList();
 		}
 
-		private static void Call(MonoBehaviour behaviour, string name, params object[] args)
+		internal static void Call(MonoBehaviour behaviour, string name, params object[] args)
 		{
 			MethodInfo method = behaviour.GetType().GetMethod(name, Methods);
 			if (method != null)

@@ -87,6 +87,11 @@ namespace UnityEngine
 			T component = new T();
 			component.gameObject = this;
 			components.Add(component);
+			MonoBehaviour behaviour = component as MonoBehaviour;
+			if (behaviour != null)
+			{
+				Engine.Call(behaviour, "Awake");
+			}
 			return component;
 		}
 
