@@ -154,8 +154,8 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// Base of the scripts: the engine calls Start, Update, OnGUI, OnTriggerEnter and
-	/// OnApplicationQuit by reflection when a script has them.
+	/// Base of the scripts: the engine calls Awake (when added), Start, Update, OnGUI, OnTriggerEnter
+	/// and OnApplicationQuit by reflection when a script has them.
 	/// </summary>
 	public class MonoBehaviour : Component
 	{
