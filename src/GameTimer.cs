@@ -17,7 +17,7 @@ public class GameTimer : MonoBehaviour
     public Texture2D texture_gameplay_timebar_clock;
     public Texture2D texture_gameplay_timebar;
     public Texture2D texture_gameplay_timerbar_back;
-    private float offsetx;
+    private float shrinkPerSecond;
     private Rect timebar_rect;
 
     private void Awake()
@@ -27,13 +27,13 @@ public class GameTimer : MonoBehaviour
         texture_gameplay_timerbar_back = (Texture2D) Resources.Load("GamePlay/timebar_back", typeof(Texture2D));
         // Width and height both scale with Utils.getX, so the bar keeps its aspect ratio whatever
         // the vertical scale is.
-        timebar_rect = new Rect(Utils.getX(340f), Utils.getY(430f), Utils.getX((float) texture_gameplay_timebar.width),
-            Utils.getX((float) texture_gameplay_timebar.height));
+        timebar_rect = new Rect(Utils.getX(340f), Utils.getY(430f), Utils.getX(texture_gameplay_timebar.width),
+            Utils.getX(texture_gameplay_timebar.height));
     }
 
     public void ResetTime()
     {
-        timebar_rect.width = Utils.getX((float) texture_gameplay_timebar.width);
+        timebar_rect.width = Utils.getX(texture_gameplay_timebar.width);
         start = Time.timeSinceLevelLoad;
     }
 
@@ -41,7 +41,7 @@ public class GameTimer : MonoBehaviour
     {
             GUI.depth = 2;
             DrawBackground(340f, 420f, texture_gameplay_timerbar_back, -5f, -5f);
-            DrawTimeBarBackground(528f, 20f, texture_gameplay_timebar, -5f, -5f);
+            DrawTimeBar(528f, 20f, texture_gameplay_timebar, -5f, -5f);
             DrawBackground(280f, 390f, texture_gameplay_timebar_clock, -10f, -10f);
 	    
             // The isGameOver check makes sure the game-over message goes out only once, even
@@ -53,31 +53,31 @@ public class GameTimer : MonoBehaviour
             }
     }
 
-    private void DrawBackground(float x, float y, Texture2D texture_, float offsetX, float offsetY)
+    private void DrawBackground(float x, float y, Texture2D texture, float offsetX, float offsetY)
     {
-        offsetY = texture_.height*(offsetY/100f);
-        GUI.DrawTexture(new Rect(Utils.getX(x), Utils.getY(y), Utils.getX((float) texture_.width),
-            Utils.getY((float) texture_.height + offsetY)), texture_);
+        offsetY = texture.height*(offsetY/100f);
+        GUI.DrawTexture(new Rect(Utils.getX(x), Utils.getY(y), Utils.getX(texture.width),
+            Utils.getY(texture.height + offsetY)), texture);
     }
 
-    private void DrawTimeBarBackground(float x, float y, Texture2D texture_, float offsetX, float offsetY)
+    private void DrawTimeBar(float x, float y, Texture2D texture, float offsetX, float offsetY)
     {
         // The offset parameters are rescaled here but never used when drawing; only timebar_rect
         // sets position and size.
-        offsetX = Utils.getX((float) texture_.width)*(offsetX/100f);
-        offsetY = Utils.getY((float) texture_.height)*(offsetY/100f);
+        offsetX = Utils.getX(texture.width)*(offsetX/100f);
+        offsetY = Utils.getY(texture.height)*(offsetY/100f);
 
         // The bar shrinks only while running, so after a pause or game over it stays at its last
         // width.
         if (!isPaused && !GamePlayScript.isGameOver && isStarted)
         {
-            // Width is full width minus offsetx times running seconds. With a 100 px bar and a
-            // duration of 50, offsetx is 100/60, so after 50 s about 17 px are left.
-            timebar_rect.width = Utils.getX((float) texture_gameplay_timebar.width) -
-                                 (Utils.getX(offsetx)*((float) (Time.timeSinceLevelLoad - start - paused_seconds)));
+            // Width is full width minus shrinkPerSecond times running seconds. With a 100 px bar
+            // and a duration of 50, shrinkPerSecond is 100/60, so after 50 s about 17 px are left.
+            timebar_rect.width = Utils.getX(texture_gameplay_timebar.width) -
+                                 (Utils.getX(shrinkPerSecond)*((float) (Time.timeSinceLevelLoad - start - paused_seconds)));
         }
 
-        GUI.DrawTexture(timebar_rect, texture_);
+        GUI.DrawTexture(timebar_rect, texture);
     }
 
     /// <summary>
@@ -123,7 +123,7 @@ public class GameTimer : MonoBehaviour
     public void SetTimeDuration(float t)
     {
         timeDelay = t;
-        offsetx = texture_gameplay_timebar.width/(timeDelay*1.2f);
+        shrinkPerSecond = texture_gameplay_timebar.width/(timeDelay*1.2f);
     }
 
     /// <summary>
@@ -173,7 +173,7 @@ public class GameTimer : MonoBehaviour
         if (!isPaused && isStarted)
         {
             seconds = Time.timeSinceLevelLoad - start - paused_seconds;
-            if (seconds - startTime >= (double) timeDelay)
+            if (seconds - startTime >= timeDelay)
             {
                 // Setting startTime here rearms the check for the next interval.
                 startTime = seconds;
