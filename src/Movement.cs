@@ -7,25 +7,25 @@ using UnityEngine;
 public class Movement : MonoBehaviour
 {
 		private RaycastHit raycast;
-		private GameObject obj;
+		private GameObject mainCamera;
 		private Taffic taffic;
 		private bool control;
 
 		private void Start()
 		{
-				obj = GameObject.Find("Main Camera");
+				mainCamera = GameObject.Find("Main Camera");
 		}
 
 		private void Update()
 		{
 				// Taffic is taken from "Main Camera" every frame, so that object must keep one.
-				taffic = obj.GetComponent<Taffic>();
-				Vector3 vector = transform.TransformDirection(Vector3.forward);
+				taffic = mainCamera.GetComponent<Taffic>();
+				Vector3 forward = transform.TransformDirection(Vector3.forward);
 				// control is cleared by any hit, so the car cannot move if even one ray is
 				// blocked.
 				control = true;
 
-				if (Physics.Raycast(transform.position + new Vector3(0f, 0f, 0.4f), vector, out raycast, 8f))
+				if (Physics.Raycast(transform.position + new Vector3(0f, 0f, 0.4f), forward, out raycast, 8f))
 				{
 						control = false;
 						if (raycast.collider.tag == "Collider")
@@ -40,7 +40,7 @@ public class Movement : MonoBehaviour
 						}
 				}
 
-				if (Physics.Raycast(transform.position + new Vector3(0f, 0f, 0f), vector, out raycast, 8f))
+				if (Physics.Raycast(transform.position + new Vector3(0f, 0f, 0f), forward, out raycast, 8f))
 				{
 						control = false;
 						if (raycast.collider.tag == "Collider")
@@ -55,7 +55,7 @@ public class Movement : MonoBehaviour
 						}
 				}
 
-				if (Physics.Raycast(transform.position + new Vector3(0f, 0f, -0.4f), vector, out raycast, 8f))
+				if (Physics.Raycast(transform.position + new Vector3(0f, 0f, -0.4f), forward, out raycast, 8f))
 				{
 						control = false;
 						if (raycast.collider.tag == "Collider")
