@@ -58,7 +58,7 @@ public class LevelSelectionSceneScript : MonoBehaviour
             {
                 for (int i = 0; i < LevelPictures.Length; i++)
                 {
-                    if (hit.collider.gameObject == LevelPictures[i].gameObject)
+                    if (hit.collider.gameObject == LevelPictures[i])
                     {
                         CheckLevelLocked(i);
                     }
@@ -91,17 +91,17 @@ public class LevelSelectionSceneScript : MonoBehaviour
     }
 
     /// <summary>
-    /// temp is the index into LevelPictures; index 0 is unlocked when "levels" is 1.
+    /// level is the index into LevelPictures; index 0 is unlocked when "levels" is 1.
     /// </summary>
-    public void CheckLevelLocked(int temp)
+    public void CheckLevelLocked(int level)
     {
         audio.PlayOneShot(sound_touch);
-        if (temp < unlockedLevels)
+        if (level < unlockedLevels)
         {
-            ConsoliAds.Instance.LogScreen("selectedLevel" + temp);
+            ConsoliAds.Instance.LogScreen("selectedLevel" + level);
             // The stored level number is offset by 4 from the picture index, so the first picture
             // stores 4.
-            PlayerPrefs.SetInt("level", temp + 4);
+            PlayerPrefs.SetInt("level", level + 4);
             PlayerPrefs.Save();
 
             loading.SetActive(true);
@@ -118,12 +118,12 @@ public class LevelSelectionSceneScript : MonoBehaviour
     }
 
     /// <summary>
-    /// Locks from index temp onward are switched on; any lock below temp keeps its state from the
-    /// scene.
+    /// Locks from index firstLocked onward are switched on; any lock below it keeps its state from
+    /// the scene.
     /// </summary>
-    public void LevelLockDisplay(int temp)
+    public void LevelLockDisplay(int firstLocked)
     {
-        for (int i = temp; i < Locks.Length; i++)
+        for (int i = firstLocked; i < Locks.Length; i++)
         {
             Locks[i].SetActive(true);
         }
