@@ -51,9 +51,9 @@ public class MainMenuSceneScript : MonoBehaviour
 		private void UnlockAll()
 		{
 				PlayerPrefs.SetInt("levels", 20);
-				for (int temp = 1; temp <= 4; ++temp)
+				for (int car = 1; car <= 4; ++car)
 				{
-						PlayerPrefs.SetInt("car" + temp, 1);
+						PlayerPrefs.SetInt("car" + car, 1);
 				}
 				PlayerPrefs.SetInt("unlock_all", 1);
 				PlayerPrefs.Save();
@@ -88,7 +88,6 @@ public class MainMenuSceneScript : MonoBehaviour
 
 				disableButtons = false;
 				Screen.orientation = ScreenOrientation.LandscapeLeft;
-				rateusDialog = null;
 				rateusDialog = new RateUsDialog();
 				rateusDialog.RateUs_Button_Later_OnClick += RateUs_Button_Later_OnClick;
 				rateusDialog.RateUs_Button_Sure_OnClick += RateUs_Button_Sure_OnClick;
@@ -122,25 +121,21 @@ public class MainMenuSceneScript : MonoBehaviour
 				leaderboard.GetComponent<Button>().TouchDown_Click_Event += button_Leaderboard;
 				iTween.FadeTo(
 						PlayButton,
-						iTween.Hash(new object[]
-						{
+						iTween.Hash(
 								"alpha", 0.5f,
 								"time", 1f,
-								"looptype", iTween.LoopType.pingPong
-						}));
+								"looptype", iTween.LoopType.pingPong));
 		}
 
 		public void f1()
 		{
 				iTween.RotateTo(
-						PlayButton.transform.gameObject,
-						iTween.Hash(new object[]
-						{
+						PlayButton,
+						iTween.Hash(
 								"rotation", new Vector3(0f, 0f, 10f),
 								"time", 2f,
 								"easetype", iTween.EaseType.easeInOutBounce,
-								"looptype", iTween.LoopType.pingPong
-						}));
+								"looptype", iTween.LoopType.pingPong));
 		}
 
 		private void Play_ButtonClick()

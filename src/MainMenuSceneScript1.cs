@@ -47,9 +47,9 @@ public class MainMenuSceneScript1 : MonoBehaviour
 		private void UnlockAll()
 		{
 				PlayerPrefs.SetInt("levels", 20);
-				for (int temp = 1; temp <= 4; ++temp)
+				for (int car = 1; car <= 4; ++car)
 				{
-						PlayerPrefs.SetInt("car" + temp, 1);
+						PlayerPrefs.SetInt("car" + car, 1);
 				}
 				PlayerPrefs.SetInt("unlock_all", 1);
 				PlayerPrefs.Save();
@@ -81,7 +81,6 @@ public class MainMenuSceneScript1 : MonoBehaviour
 				// flag.
 				MainMenuSceneScript.disableButtons = false;
 				Screen.orientation = ScreenOrientation.LandscapeLeft;
-				rateusDialog = null;
 				rateusDialog = new RateUsDialog();
 				rateusDialog.RateUs_Button_Later_OnClick += RateUs_Button_Later_OnClick;
 				rateusDialog.RateUs_Button_Sure_OnClick += RateUs_Button_Sure_OnClick;
@@ -110,14 +109,10 @@ public class MainMenuSceneScript1 : MonoBehaviour
 				leaderboard.GetComponent<Button>().TouchDown_Click_Event += button_Leaderboard;
 				iTween.FadeTo(
 						PlayButton,
-						iTween.Hash(new object[]
-						{
+						iTween.Hash(
 								"alpha", 0.5f,
 								"time", 1f,
-								"looptype", iTween.LoopType.pingPong
-						}));
-				// CB is read but never used.
-				int CB = PlayerPrefs.GetInt("MMCB");
+								"looptype", iTween.LoopType.pingPong));
 				// The key is set to 0 right before it is checked, so the "No CB" branch always
 				// runs and the interstitial branch is never reached.
 				PlayerPrefs.SetInt("MainMenuChartboost", 0);
@@ -135,14 +130,12 @@ public class MainMenuSceneScript1 : MonoBehaviour
 		public void f1()
 		{
 				iTween.RotateTo(
-						PlayButton.transform.gameObject,
-						iTween.Hash(new object[]
-						{
+						PlayButton,
+						iTween.Hash(
 								"rotation", new Vector3(0f, 0f, 10f),
 								"time", 2f,
 								"easetype", iTween.EaseType.easeInOutBounce,
-								"looptype", iTween.LoopType.pingPong
-						}));
+								"looptype", iTween.LoopType.pingPong));
 		}
 
 		/// <summary>
